@@ -67,30 +67,35 @@ public class TrafficScript : UnityEngine.MonoBehaviour
 	private void rayCastFunction()
 	{
 		UnityEngine.Vector3 direction = base.transform.TransformDirection(UnityEngine.Vector3.forward);
-		// Three parallel rays sit 0.6 to the right, at centre and 0.6 to the left, all 0.5 up, in
-		// world x rather than the car's local sideways axis.
-		UnityEngine.Vector3 origin = new UnityEngine.Vector3(base.transform.position.x + 0.6f, base.transform.position.y + 0.5f, base.transform.position.z);
+		// Three parallel rays sit 0.6 to the right, at centre and 0.6 to the left along the car's
+		// own sideways axis, all 0.5 up.
+		UnityEngine.Vector3 origin = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) + base.transform.right * 0.6f;
 		UnityEngine.Vector3 origin2 = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z);
-		UnityEngine.Vector3 origin3 = new UnityEngine.Vector3(base.transform.position.x - 0.6f, base.transform.position.y + 0.5f, base.transform.position.z);
+		UnityEngine.Vector3 origin3 = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) - base.transform.right * 0.6f;
+		bool flag = false;
 		if (UnityEngine.Physics.Raycast(origin, direction, out this.hit, 8f))
 		{
 			UnityEngine.Debug.DrawLine(origin, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
+			flag = true;
 		}
 		if (UnityEngine.Physics.Raycast(origin2, direction, out this.hit, 8f))
 		{
 			UnityEngine.Debug.DrawLine(origin2, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
+			flag = true;
 		}
 		if (UnityEngine.Physics.Raycast(origin3, direction, out this.hit, 8f))
 		{
 			UnityEngine.Debug.DrawLine(origin3, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
-			// Only the left ray decides the reset. When it misses, state returns to 0 even if
-			// another ray just braked.
 			return;
 		}
-		this.functionState = 0;
+		// State returns to 0 only when none of the three rays meets anything.
+		if (!flag)
+		{
+			this.functionState = 0;
+		}
 	}
 
 	private void applyBrak(UnityEngine.RaycastHit mhit)

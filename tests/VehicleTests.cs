@@ -94,4 +94,29 @@ public class VehicleTests : Level
 			Assert.True(Heading(car).x * (i == 0 ? 1f : -1f) > 0.95f);
 		}
 	}
+
+	[Theory]
+	[InlineData(true, 0.7f)]
+	[InlineData(true, 0f)]
+	[InlineData(false, 0.7f)]
+	[InlineData(false, 0f)]
+	public void ObstacleMetByTheRightOrCentreRayAloneBrakes(bool traffic, float side)
+	{
+		GameObject car = Car(traffic, new Vector3(0f, 0f, 1000f));
+		Body("Ahead", new Vector3(side, 0.5f, 15f), 0.3f, traffic ? "Trafic" : "Hardle");
+		Frames(150);
+		Assert.True(car.transform.position.z < 14f);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void HeadingAlongXAnObstacleHalfAUnitAsideBrakes(bool traffic)
+	{
+		GameObject car = Car(traffic, new Vector3(1000f, 0f, 0f));
+		car.transform.Rotate(0f, 90f, 0f);
+		Body("Ahead", new Vector3(15f, 0.5f, 0.5f), 0.3f, traffic ? "Trafic" : "Hardle");
+		Frames(150);
+		Assert.True(car.transform.position.x < 14f);
+	}
 }
