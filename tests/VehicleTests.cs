@@ -57,9 +57,10 @@ public class VehicleTests : Level
 	{
 		GameObject car = Car(traffic, new Vector3(0f, 0f, 1000f));
 		GameObject ahead = Body("Ahead", new Vector3(0f, 0f, 15f), 1f, tag);
-		Frames(150);
+		float[] speeds = Speeds(car, 150);
+		Assert.Equal(stops, speeds.Any(s => MathF.Abs(s - 9f) < 0.01f));
 		Assert.Equal(stops, car.transform.position.z < 14f);
-		Assert.Equal(stops, Speeds(car, 1)[0] == 0f);
+		Assert.Equal(stops, speeds[149] == 0f);
 		ahead.SetActive(false);
 		Assert.True(Speeds(car, 1)[0] > 0f);
 	}
