@@ -12,7 +12,9 @@ public class VehicleTests : Level
 		GameObject route = new GameObject("Route");
 		foreach (Vector3 point in points)
 		{
-			Body("Point", point, 0f).transform.parent = route.transform;
+			GameObject waypoint = new GameObject("Point");
+			waypoint.transform.position = point;
+			waypoint.transform.parent = route.transform;
 		}
 		dynamic script = traffic ? car.AddComponent<TrafficScript>() : (object)car.AddComponent<WayPointsCSharp>();
 		script.targetPoints = route;
