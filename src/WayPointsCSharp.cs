@@ -44,7 +44,7 @@ public class WayPointsCSharp : UnityEngine.MonoBehaviour
 		{
 			this.Accell();
 		}
-		if (this.functionState == 1)
+		if (this.functionState >= 1)
 		{
 			this.Slow();
 		}
@@ -90,8 +90,9 @@ public class WayPointsCSharp : UnityEngine.MonoBehaviour
 			this.applyBrak(this.hit);
 			return;
 		}
-		// State returns to 0 only when none of the three rays meets anything.
-		if (!flag)
+		// A ray's braking (state 1) ends only when none of the three rays meets anything; a signal's
+		// slowdown (state 2) runs its course in Slow.
+		if (!flag && this.functionState == 1)
 		{
 			this.functionState = 0;
 		}
@@ -131,7 +132,7 @@ public class WayPointsCSharp : UnityEngine.MonoBehaviour
 		// A signal both starts a slowdown and moves steering on to the next waypoint.
 		if (other.GetComponent<UnityEngine.Collider>().gameObject.tag == "signal")
 		{
-			this.functionState = 1;
+			this.functionState = 2;
 			this.WPindexPointer++;
 			// Wraps to the first point, so the route loops. With 4 points, index 3 goes back to 0.
 			if (this.WPindexPointer >= this.waypoints.Length)

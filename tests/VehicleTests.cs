@@ -67,11 +67,14 @@ public class VehicleTests : Level
 		Assert.True(Speeds(car, 1)[0] > 0f);
 	}
 
-	[Fact]
-	public void VehicleDrivesToItsWaypointAndASignalSlowsItAndMovesItOn()
+	/// <summary>At a height of -1.5 the signal is below the rays, so none of them meets it.</summary>
+	[Theory]
+	[InlineData(0f)]
+	[InlineData(-1.5f)]
+	public void VehicleDrivesToItsWaypointAndASignalSlowsItAndMovesItOn(float signalHeight)
 	{
 		GameObject car = Car(false, new Vector3(0f, 0f, 8f), new Vector3(30f, 0f, 8f));
-		Body("Signal", new Vector3(0f, 0f, 8f), 1f, "signal").GetComponent<Collider>().isTrigger = true;
+		Body("Signal", new Vector3(0f, signalHeight, 8f), 1f, "signal").GetComponent<Collider>().isTrigger = true;
 		float[] speeds = Speeds(car, 60);
 		Assert.Equal(0.64f, speeds[0], 0.01f);
 		Assert.Contains(speeds, s => MathF.Abs(s - 9f) < 0.01f);
