@@ -219,11 +219,7 @@ namespace UnityEngine
 		public float speed = 1f;
 	}
 
-	public class Renderer : Component
-	{
-	}
-
-	public class SpriteRenderer : Renderer
+	public class SpriteRenderer : Component
 	{
 	}
 }
