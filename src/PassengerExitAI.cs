@@ -31,9 +31,9 @@ public class PassengerExitAI : UnityEngine.MonoBehaviour
 
 	private void Update()
 	{
-		UnityEngine.Quaternion b = UnityEngine.Quaternion.LookRotation(this.target.position - base.transform.position);
+		UnityEngine.Quaternion targetRotation = UnityEngine.Quaternion.LookRotation(this.target.position - base.transform.position);
 		// Turns part of the way each frame. At 60 fps that is about 0.1 of the remaining angle.
-		base.transform.rotation = UnityEngine.Quaternion.Slerp(base.transform.rotation, b, UnityEngine.Time.deltaTime * 6f);
+		base.transform.rotation = UnityEngine.Quaternion.Slerp(base.transform.rotation, targetRotation, UnityEngine.Time.deltaTime * 6f);
 		base.transform.Translate(0f, 0f, UnityEngine.Time.deltaTime * this.speed);
 		UnityEngine.Object.Destroy(base.gameObject, 10f);
 	}

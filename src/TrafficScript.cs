@@ -69,30 +69,30 @@ public class TrafficScript : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 direction = base.transform.TransformDirection(UnityEngine.Vector3.forward);
 		// Three parallel rays sit 0.6 to the right, at centre and 0.6 to the left along the car's
 		// own sideways axis, all 0.5 up.
-		UnityEngine.Vector3 origin = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) + base.transform.right * 0.6f;
-		UnityEngine.Vector3 origin2 = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z);
-		UnityEngine.Vector3 origin3 = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) - base.transform.right * 0.6f;
-		bool flag = false;
-		if (UnityEngine.Physics.Raycast(origin, direction, out this.hit, 8f))
+		UnityEngine.Vector3 rightOrigin = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) + base.transform.right * 0.6f;
+		UnityEngine.Vector3 centreOrigin = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z);
+		UnityEngine.Vector3 leftOrigin = new UnityEngine.Vector3(base.transform.position.x, base.transform.position.y + 0.5f, base.transform.position.z) - base.transform.right * 0.6f;
+		bool anyRayHit = false;
+		if (UnityEngine.Physics.Raycast(rightOrigin, direction, out this.hit, 8f))
 		{
-			UnityEngine.Debug.DrawLine(origin, this.hit.point, UnityEngine.Color.red);
+			UnityEngine.Debug.DrawLine(rightOrigin, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
-			flag = true;
+			anyRayHit = true;
 		}
-		if (UnityEngine.Physics.Raycast(origin2, direction, out this.hit, 8f))
+		if (UnityEngine.Physics.Raycast(centreOrigin, direction, out this.hit, 8f))
 		{
-			UnityEngine.Debug.DrawLine(origin2, this.hit.point, UnityEngine.Color.red);
+			UnityEngine.Debug.DrawLine(centreOrigin, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
-			flag = true;
+			anyRayHit = true;
 		}
-		if (UnityEngine.Physics.Raycast(origin3, direction, out this.hit, 8f))
+		if (UnityEngine.Physics.Raycast(leftOrigin, direction, out this.hit, 8f))
 		{
-			UnityEngine.Debug.DrawLine(origin3, this.hit.point, UnityEngine.Color.red);
+			UnityEngine.Debug.DrawLine(leftOrigin, this.hit.point, UnityEngine.Color.red);
 			this.applyBrak(this.hit);
 			return;
 		}
 		// State returns to 0 only when none of the three rays meets anything.
-		if (!flag)
+		if (!anyRayHit)
 		{
 			this.functionState = 0;
 		}
@@ -110,8 +110,8 @@ public class TrafficScript : UnityEngine.MonoBehaviour
 	{
 		if (this.waypoint && this.smoothRotation)
 		{
-			UnityEngine.Quaternion b = UnityEngine.Quaternion.LookRotation(this.waypoint.position - base.transform.position);
-			base.transform.rotation = UnityEngine.Quaternion.Slerp(base.transform.rotation, b, UnityEngine.Time.deltaTime * this.rotationDamping);
+			UnityEngine.Quaternion targetRotation = UnityEngine.Quaternion.LookRotation(this.waypoint.position - base.transform.position);
+			base.transform.rotation = UnityEngine.Quaternion.Slerp(base.transform.rotation, targetRotation, UnityEngine.Time.deltaTime * this.rotationDamping);
 		}
 		// Adds accel squared per frame, not scaled by time. With 0.8 that is 0.64 a frame, so the
 		// car reaches 10 after 16 frames.
